@@ -13,10 +13,10 @@ public class Restart : MonoBehaviour
 	}
 
 	/// <summary>
-	/// Only logs the value stored under "Current Level"; it loads nothing.
+	/// Only logs the value stored under "CurrentLevel"; it loads nothing.
 	/// </summary>
 	public virtual void OnMouseUp()
 	{
-		print(PlayerPrefs.GetInt("Current Level"));
+		print(PlayerPrefs.GetInt("CurrentLevel"));
 	}
 }

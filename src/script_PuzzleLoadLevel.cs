@@ -14,6 +14,7 @@ public class script_PuzzleLoadLevel : MonoBehaviour
 		if (currentLevel <= 1)
 		{
 			PlayerPrefs.SetInt("CurrentLevel", 2);
+			currentLevel = 2;
 			print(PlayerPrefs.GetInt("CurrentLevel"));
 		}
 	}
