@@ -126,8 +126,9 @@ namespace UnityEngine
 		static void Contacts()
 		{
 			var circles = scene.FindAll(obj => obj.GetComponent(typeof(CircleCollider2D)) != null);
-			foreach (var body in circles.FindAll(obj => obj.GetComponent(typeof(Rigidbody2D)) != null))
-				foreach (var other in circles.FindAll(obj => obj.GetComponent(typeof(Rigidbody2D)) == null))
+			var others = circles.FindAll(obj => obj.GetComponent(typeof(Rigidbody2D)) == null);
+			foreach (var body in circles.Except(others).ToList())
+				foreach (var other in others)
 					if (Distance(body.transform.position, other.transform.position) < Radius(body) + Radius(other) && touched.Add((body, other)))
 					{
 						SendAll(body, "OnCollisionEnter2D", new Collision2D { gameObject = other });
