@@ -45,7 +45,7 @@ public static class Program
 					var look = (Renderer) obj.GetComponent(typeof(Renderer));
 					Console.WriteLine("  " + obj.name + " [" + obj.tag + "] " + obj.transform.position
 						+ (look?.material.mainTexture != null ? " texture " + look.material.mainTexture.name : "")
-						+ (text != null ? " \"" + text.text + "\"" : "") + (look?.active == false ? " hidden" : ""));
+						+ (text != null ? " \"" + text.text + "\"" : "") + (look?.enabled == false ? " hidden" : ""));
 				}
 				break;
 			case "load":
@@ -127,7 +127,7 @@ public static class Program
 		{
 			var dots = Enumerable.Range(1, 3).Select(n => new GameObject("Dot" + n, new Renderer { material = { mainTexture = Art("dot" + n) } })).ToArray();
 			Button(-8, 6, "Board", new DotPosition { Sphere2 = dots });
-			var arrow = new GameObject("BlueArrow", new Renderer { active = false, material = { mainTexture = Art("arrow") } }, new Blue_Arrow_Play());
+			var arrow = new GameObject("BlueArrow", new Renderer { enabled = false, material = { mainTexture = Art("arrow") } }, new Blue_Arrow_Play());
 			Button(8, 0, "Arrow", new arrow1 { BlueArrow = arrow });
 		});
 	}

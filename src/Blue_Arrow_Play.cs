@@ -17,6 +17,6 @@ public class Blue_Arrow_Play : MonoBehaviour
 	/// </summary>
 	public virtual void enableArrow()
 	{
-		renderer.active = true;
+		renderer.enabled = true;
 	}
 }

@@ -82,7 +82,6 @@ var valueFalse = true;
 		lvl_Check GetTouch = (lvl_Check)GameObject.Find("GameObject").GetComponent(typeof(lvl_Check));
 		if ( GetTouch.touchesAllowed > 0 ) {
 			GetTouch.SubtractTouch();
-			Instantiate(sound_bubble, transform.position, transform.rotation);
 			killSphere = true;
 		}
 		

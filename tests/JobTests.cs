@@ -254,8 +254,8 @@ public class JobTests
 		Assert.Equal(GameObject.Find("Arrow").transform.position, arrow.transform.position);
 		Assert.Equal(Quaternion.Euler(38, 270, 90), arrow.transform.rotation);
 		var look = (Renderer) arrow.GetComponent(typeof(Renderer));
-		Assert.False(look.active);
+		Assert.False(look.enabled);
 		((Blue_Arrow_Play) arrow.GetComponent(typeof(Blue_Arrow_Play))).enableArrow();
-		Assert.True(look.active);
+		Assert.True(look.enabled);
 	}
 }

@@ -140,7 +140,7 @@ namespace UnityEngine
 	{
 		public Material material = new Material();
 
-		public bool active = true;
+		public bool enabled = true;
 
 		internal override Component Copy()
 		{
