@@ -98,9 +98,8 @@ public class Green_Script : MonoBehaviour
 
 	public virtual void Update()
 	{
-		var GreenDead = true;
 		// A bullet hit only sets the flag, so the burst happens here on the following frame.
-		if (greenDead == GreenDead)
+		if (greenDead)
 		{
 			// Destroy is deferred to the end of the frame, so the projectiles below still spawn at
 			// this transform's position.

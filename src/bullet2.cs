@@ -36,9 +36,8 @@ public class bullet2 : MonoBehaviour
 
 	public virtual void Update()
 	{
-		var KillBullet = true;
 		// A collision on an earlier frame has flagged this bullet, so it is removed here.
-		if (killBullet == KillBullet)
+		if (killBullet)
 			Destroy(gameObject);
 		// Moves through ax, which must be assigned; speed is in units per second, e.g. 5 × 0.02 s
 		// = 0.1 units per frame.

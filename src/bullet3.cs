@@ -36,9 +36,8 @@ public class bullet3 : MonoBehaviour
 
 	public virtual void Update()
 	{
-		var KillBullet = true;
 		// A collision on an earlier frame has flagged this bullet, so it is removed here.
-		if (killBullet == KillBullet)
+		if (killBullet)
 			Destroy(gameObject);
 		// Moves through bc, which must be assigned; the negative speed sends it the opposite way
 		// to bullet2.

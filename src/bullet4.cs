@@ -36,9 +36,8 @@ public class bullet4 : MonoBehaviour
 
 	public virtual void Update()
 	{
-		var KillBullet = true;
 		// A collision on an earlier frame has flagged this bullet, so it is removed here.
-		if (killBullet == KillBullet)
+		if (killBullet)
 			Destroy(gameObject);
 		// Moves through bh, which must be assigned; only the z component changes, and the limit
 		// checks below test y and x.

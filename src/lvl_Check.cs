@@ -42,10 +42,9 @@ public class lvl_Check : MonoBehaviour
 
 	public virtual void Update()
 	{
-		var Paused = true;
 		// Escape opens the pause box only while not paused; the pause menu clears isPaused when it
 		// closes.
-		if (Input.GetKeyDown(KeyCode.Escape) && isPaused != Paused)
+		if (Input.GetKeyDown(KeyCode.Escape) && !isPaused)
 
 		{
 			Instantiate(PauseHolder, transform.position, transform.rotation);

@@ -21,9 +21,8 @@ public class script_Blue : MonoBehaviour
 
 	public virtual void Update()
 	{
-		var KillSphere = true;
 		// Bullet hits are handled here a frame later; the replacement spawns at this position.
-		if (killSphere == KillSphere)
+		if (killSphere)
 		{
 			Destroy(gameObject);
 			Instantiate(NextSphere, transform.position, transform.rotation);

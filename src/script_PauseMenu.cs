@@ -16,14 +16,13 @@ public class script_PauseMenu : MonoBehaviour
 
 	public virtual void Update()
 	{
-		var Paused = true;
 		if (Input.GetKeyDown(KeyCode.Escape))
 		{
 			lvl_Check gs;
 			gs = (lvl_Check) GameObject.Find("GameObject").GetComponent(typeof(lvl_Check));
 			// Escape closes the box only while lvl_Check reports paused; the box is found by its
 			// clone name "PauseBox(Clone)".
-			if (gs.isPaused == Paused)
+			if (gs.isPaused)
 			{
 				script_DestroyPause sdp;
 

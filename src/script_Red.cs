@@ -17,10 +17,8 @@ public class script_Red : MonoBehaviour {
 	}
 	
 	public virtual void Update () {
-var valueFalse = true;
-		// Compares killSphere against true, so the swap happens in the frame after a bullet
-		// collision sets the flag.
-		if (killSphere == valueFalse) {
+		// A bullet collision only sets killSphere, so the swap happens in the following frame.
+		if (killSphere) {
 			Destroy(gameObject);
 			// Destroy is deferred to the end of the frame, so the transform can still be read
 			// here.

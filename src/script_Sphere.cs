@@ -54,8 +54,7 @@ public class script_Sphere : MonoBehaviour {
 	
 	public virtual void Update () {
 		
-var valueFalse = true;
-		if (killSphere == valueFalse) {
+		if (killSphere) {
 
 			
 			killSphere = false;

@@ -14,8 +14,7 @@ public class script_Yellow : MonoBehaviour {
 	}
 	
 	public virtual void Update () {
-var valueFalse = true;
-		if (killSphere == valueFalse) {
+		if (killSphere) {
 			Destroy(gameObject);
 			Instantiate(NextSphere, transform.position, transform.rotation);
 			killSphere = false;

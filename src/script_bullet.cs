@@ -29,8 +29,7 @@ public class script_bullet : MonoBehaviour {
 	}
 	
 	public virtual void Update () {
-var valueFalse = true;
-		if (killBullet == valueFalse)
+		if (killBullet)
 		Destroy(gameObject);
 		
 		// Moves bulletSpeed units per second, independent of frame rate.
