@@ -10,7 +10,7 @@ public class DestroyAudio : MonoBehaviour
 	/// </summary>
 	public virtual void Start()
 	{
-		StartCoroutine(Destroy((float) 5));
+		StartCoroutine(Destroy(5f));
 	}
 
 	public virtual void Update()

@@ -51,7 +51,7 @@ public class DotPosition : MonoBehaviour
 			{
 				// Integer Range excludes the upper bound, so this picks any prefab index; Sphere2
 				// must not be empty.
-				SphereGrid[x, y] = UnityEngine.Random.Range(0, ((Array) Sphere2).Length);
+				SphereGrid[x, y] = UnityEngine.Random.Range(0, Sphere2.Length);
 				GameObject holder;
 				holder = null;
 				holder = (GameObject) Instantiate(Sphere2[SphereGrid[x, y]], new Vector3(xPos, zPos, 0), transform.rotation);
@@ -73,7 +73,7 @@ public class DotPosition : MonoBehaviour
 	public virtual void FindLetter()
 	{
 		int GetLetterGroup;
-		GetLetterGroup = UnityEngine.Random.Range(0, ((Array) Sphere2).Length);
+		GetLetterGroup = UnityEngine.Random.Range(0, Sphere2.Length);
 		LetterChoice(GetLetterGroup);
 	}
 
@@ -92,7 +92,7 @@ public class DotPosition : MonoBehaviour
 			else
 			{
 				LetterGroup1--;
-				SphereGrid[x, y] = UnityEngine.Random.Range(0, ((Array) Sphere2).Length);
+				SphereGrid[x, y] = UnityEngine.Random.Range(0, Sphere2.Length);
 			}
 		}
 	}

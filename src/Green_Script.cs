@@ -58,7 +58,7 @@ public class Green_Script : MonoBehaviour
 	public virtual void Start()
 	{
 		// A random first delay of 0.1 to 3 seconds keeps spheres from animating in step.
-		WaitForAnimation = UnityEngine.Random.Range(0.1f, (float) 3);
+		WaitForAnimation = UnityEngine.Random.Range(0.1f, 3f);
 	}
 
 	/// <summary>
@@ -71,18 +71,18 @@ public class Green_Script : MonoBehaviour
 		{
 			tmpTextureUpdateTime = 0;
 			selectedTexture++;
-			if (selectedTexture > ((Array) textureMove).Length - 1)
+			if (selectedTexture > textureMove.Length - 1)
 			{
 				selectedTexture = 0;
 				animationGo = 0;
-				WaitForAnimation = UnityEngine.Random.Range((float) 2, 6.5f);
+				WaitForAnimation = UnityEngine.Random.Range(2f, 6.5f);
 				renderer.material.mainTexture = textureMove[0];
 			}
 			renderer.material.mainTexture = textureMove[selectedTexture];
 		}
 		else
 		{
-			tmpTextureUpdateTime += 1 * Time.deltaTime;
+			tmpTextureUpdateTime += Time.deltaTime;
 		}
 	}
 

@@ -10,7 +10,7 @@ public class LoadingScreen : MonoBehaviour
 	/// </summary>
 	public virtual void Start()
 	{
-		StartCoroutine(LoadMainMenu((float) 3));
+		StartCoroutine(LoadMainMenu(3f));
 	}
 
 	public virtual void Update()

@@ -45,26 +45,26 @@ public class bullet3 : MonoBehaviour
 		// Limits are inclusive, and more than one can trigger in the same frame.
 		if (transform.position.y >= heightlimit)
 		{
-			StartCoroutine(Destroy((float) 0));
+			StartCoroutine(Destroy(0f));
 		}
 		if (transform.position.x >= widthlimit)
 		{
-			StartCoroutine(Destroy((float) 0));
+			StartCoroutine(Destroy(0f));
 		}
 		if (transform.position.x <= widthlimit2)
 		{
-			StartCoroutine(Destroy((float) 0));
+			StartCoroutine(Destroy(0f));
 		}
 		if (transform.position.y <= bottomlimit)
 		{
-			StartCoroutine(Destroy((float) 0));
+			StartCoroutine(Destroy(0f));
 		}
 	}
 
 	public virtual void OnCollisionEnter2D(Collision2D other)
 	{
 		killBullet = true;
-		StartCoroutine(Destroy((float) 0));
+		StartCoroutine(Destroy(0f));
 	}
 
 	public virtual IEnumerator Destroy(float _time)

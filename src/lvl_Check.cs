@@ -87,7 +87,7 @@ public class lvl_Check : MonoBehaviour
 
 	public virtual IEnumerator Restart()
 	{
-		yield return new WaitForSeconds((float) 1);
+		yield return new WaitForSeconds(1f);
 		Application.LoadLevel(Application.loadedLevel);
 	}
 
@@ -135,7 +135,7 @@ public class lvl_Check : MonoBehaviour
 
 	public virtual IEnumerator GoToMain(int waitTime)
 	{
-		yield return new WaitForSeconds((float) waitTime);
+		yield return new WaitForSeconds(waitTime);
 		Application.LoadLevel("SceneMenu");
 	}
 }

@@ -28,7 +28,7 @@ public class script_Sphere : MonoBehaviour {
 	public virtual void TextureUpdate () {
 		// Each texture frame is held until more than textureUpdateTime seconds have passed.
 		if ( tmpTextureUpdateTime <= textureUpdateTime ) 
-			tmpTextureUpdateTime += 1 * Time.deltaTime;
+			tmpTextureUpdateTime += Time.deltaTime;
 		else {
 			tmpTextureUpdateTime = 0;
 			selectedTexture++;
@@ -37,7 +37,7 @@ public class script_Sphere : MonoBehaviour {
 				// Once the last frame has shown, the blink timer restarts. The integer Range(4, 7)
 				// gives 4, 5 or 6 seconds until the next blink.
 				animationGo = 0;
-				WaitForAnimation = Mathf.Round ( UnityEngine.Random.Range (4, 7 ) );
+				WaitForAnimation = UnityEngine.Random.Range (4, 7 );
 			}
 			renderer.material.mainTexture = textureMove[selectedTexture];
 		}

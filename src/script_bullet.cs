@@ -33,22 +33,22 @@ public class script_bullet : MonoBehaviour {
 		Destroy(gameObject);
 		
 		// Moves bulletSpeed units per second, independent of frame rate.
-		bullet1.transform.Translate((float)0, (float)0, -bulletSpeed*(Time.deltaTime));
+		bullet1.transform.Translate(0f, 0f, -bulletSpeed * Time.deltaTime);
 		// A coordinate at a limit or beyond it counts as outside.
 		if (!(transform.position.y < heightlimit))
-		StartCoroutine(	Destroy((float)0));
+		StartCoroutine(	Destroy(0f));
 		if (!(transform.position.x < widthlimit))
-		StartCoroutine(	Destroy((float)0));
+		StartCoroutine(	Destroy(0f));
 		if (!(transform.position.x > widthlimit2))
-		StartCoroutine( Destroy((float)0));
+		StartCoroutine( Destroy(0f));
 		if (!(transform.position.y > bottomlimit))
-		StartCoroutine(	Destroy((float)0));
+		StartCoroutine(	Destroy(0f));
 	}
 
 	public virtual void OnCollisionEnter2D (Collision2D other) {
 		// Also makes the next Update destroy the bullet, in case the coroutine hasn't run yet.
 		killBullet = true;
-		StartCoroutine(	Destroy((float)0));
+		StartCoroutine(	Destroy(0f));
 	}
 
 	public virtual IEnumerator Destroy (float _time) {

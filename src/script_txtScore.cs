@@ -16,7 +16,7 @@ public class script_txtScore : MonoBehaviour {
 	public virtual void Update () {
 		// Needs a scene object named "GameObject" that carries lvl_Check, and looks it up again
 		// every frame.
-		lvl_Check getScore = (lvl_Check)GameObject.Find("GameObject").GetComponent(typeof(lvl_Check)) as lvl_Check;
+		lvl_Check getScore = (lvl_Check)GameObject.Find("GameObject").GetComponent(typeof(lvl_Check));
 		TextMesh txtScore = (TextMesh)gameObject.GetComponent(typeof(TextMesh));
 		txtScore.text = "Score: " + getScore.totalScore;
 	}
@@ -25,7 +25,7 @@ public class script_txtScore : MonoBehaviour {
 	/// newScore is ignored. The text always comes from lvl_Check.
 	/// </summary>
 	public virtual void UpdateScore (int newScore) {
-		lvl_Check getScore = (lvl_Check)GameObject.Find("GameObject").GetComponent(typeof(lvl_Check)) as lvl_Check;
+		lvl_Check getScore = (lvl_Check)GameObject.Find("GameObject").GetComponent(typeof(lvl_Check));
 		TextMesh txtScore = (TextMesh)gameObject.GetComponent(typeof(TextMesh));
 		txtScore.text = "Score: " + getScore.totalScore;
 	}

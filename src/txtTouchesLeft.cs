@@ -10,7 +10,7 @@ public class txtTouchesLeft : MonoBehaviour {
 	public virtual void Update () {
 		// Reads touchesAllowed every frame, so the text follows each SubtractTouch call with no
 		// event needed.
-		lvl_Check getScore = (lvl_Check)GameObject.Find("GameObject").GetComponent(typeof(lvl_Check)) as lvl_Check;
+		lvl_Check getScore = (lvl_Check)GameObject.Find("GameObject").GetComponent(typeof(lvl_Check));
 		TextMesh txtScore = (TextMesh)gameObject.GetComponent(typeof(TextMesh));
 		txtScore.text = "Touches Left : " + getScore.touchesAllowed;
 	}

@@ -61,8 +61,6 @@ namespace UnityEngine
 	public static class Mathf
 	{
 		public static float Pow(float f, float p) => MathF.Pow(f, p);
-
-		public static float Round(float f) => MathF.Round(f);
 	}
 
 	public static class Random
