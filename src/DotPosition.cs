@@ -37,10 +37,8 @@ public class DotPosition : MonoBehaviour
 
 	public virtual void Start()
 	{
-		float xPos;
-		float zPos;
-		xPos = -5;
-		zPos = 6;
+		float xPos = -5;
+		float zPos = 6;
 		// Lays out rows downward from y 6 in steps of 1.67 (row 0 at 4.33) and columns rightward
 		// from x -5.3 in steps of 1.5 (column 7 at 5.2).
 		for (x = 0; x < 8; x++)
@@ -52,9 +50,7 @@ public class DotPosition : MonoBehaviour
 				// Integer Range excludes the upper bound, so this picks any prefab index; Sphere2
 				// must not be empty.
 				SphereGrid[x, y] = UnityEngine.Random.Range(0, Sphere2.Length);
-				GameObject holder;
-				holder = null;
-				holder = (GameObject) Instantiate(Sphere2[SphereGrid[x, y]], new Vector3(xPos, zPos, 0), transform.rotation);
+				Instantiate(Sphere2[SphereGrid[x, y]], new Vector3(xPos, zPos, 0), transform.rotation);
 				Debug.Log(SphereGrid[x, y]);
 				xPos += 1.5f;
 			}
@@ -72,8 +68,7 @@ public class DotPosition : MonoBehaviour
 
 	public virtual void FindLetter()
 	{
-		int GetLetterGroup;
-		GetLetterGroup = UnityEngine.Random.Range(0, Sphere2.Length);
+		int GetLetterGroup = UnityEngine.Random.Range(0, Sphere2.Length);
 		LetterChoice(GetLetterGroup);
 	}
 

@@ -120,14 +120,11 @@ public class Green_Script : MonoBehaviour
 		{
 			return;
 		}
-		lvl_Check pc;
 		// Relies on a scene object named "GameObject" that carries lvl_Check.
-		pc = (lvl_Check) GameObject.Find("GameObject").GetComponent(typeof(lvl_Check));
+		lvl_Check lc = (lvl_Check) GameObject.Find("GameObject").GetComponent(typeof(lvl_Check));
 		// The 5 points are added before the touch check, so a tap with no touches left still
 		// scores.
-		pc.AddToScore(5);
-		lvl_Check lc;
-		lc = (lvl_Check) GameObject.Find("GameObject").GetComponent(typeof(lvl_Check));
+		lc.AddToScore(5);
 		if (lc.touchesAllowed <= 0)
 		{
 			return;
@@ -146,8 +143,7 @@ public class Green_Script : MonoBehaviour
 		// Only objects tagged "Bullet" count; a hit scores 10 and leaves the burst to Update.
 		if (other.gameObject.tag == "Bullet")
 		{
-			lvl_Check pc;
-			pc = (lvl_Check) GameObject.Find("GameObject").GetComponent(typeof(lvl_Check));
+			lvl_Check pc = (lvl_Check) GameObject.Find("GameObject").GetComponent(typeof(lvl_Check));
 			pc.AddToScore(10);
 			Instantiate(sound_Click, transform.position, transform.rotation);
 			greenDead = true;

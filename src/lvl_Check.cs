@@ -52,12 +52,8 @@ public class lvl_Check : MonoBehaviour
 		}
 		if (!gameOver)
 		{
-			GameObject[] bulletAmount;
-			bulletAmount = null;
-			bulletAmount = GameObject.FindGameObjectsWithTag("Bullet");
-			GameObject[] sphereAmount;
-			sphereAmount = null;
-			sphereAmount = GameObject.FindGameObjectsWithTag("Sphere");
+			GameObject[] bulletAmount = GameObject.FindGameObjectsWithTag("Bullet");
+			GameObject[] sphereAmount = GameObject.FindGameObjectsWithTag("Sphere");
 			// No spheres left is a win; otherwise the level is lost only when no bullet is in
 			// flight and no touches remain, so a last burst can still clear the board.
 			if (sphereAmount.Length <= 0)

@@ -14,8 +14,7 @@ public class scriptRetry : MonoBehaviour
 
 	public virtual void OnMouseUp()
 	{
-		lvl_Check lc;
-		lc = (lvl_Check) GameObject.Find("GameObject").GetComponent(typeof(lvl_Check));
+		lvl_Check lc = (lvl_Check) GameObject.Find("GameObject").GetComponent(typeof(lvl_Check));
 		// Reloads this level by the build index kept in lvl_Check.
 		Application.LoadLevel(lc.Level);
 	}

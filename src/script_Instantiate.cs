@@ -15,12 +15,8 @@ public class script_Instantiate : MonoBehaviour
 
 	public virtual void Start()
 	{
-		float posX;
-		float posY;
-		posX = default(float);
-		posY = default(float);
-		posX = -10f;
-		posY = 5f;
+		float posX = -10f;
+		float posY = 5f;
 		x = 0;
 		while (x < 5)
 		{
@@ -34,8 +30,7 @@ public class script_Instantiate : MonoBehaviour
 				// columns.
 				if (SphereGrid[x, y] != 4)
 				{
-					GameObject gameObject = null;
-					gameObject = (UnityEngine.Object.Instantiate(Sphere[SphereGrid[x, y]], new Vector3(posX, posY, 0f), transform.rotation) as GameObject);
+					Instantiate(Sphere[SphereGrid[x, y]], new Vector3(posX, posY, 0f), transform.rotation);
 					posX += 1.5f;
 					print(Sphere[SphereGrid[x, y]]);
 				}

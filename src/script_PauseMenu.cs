@@ -18,15 +18,12 @@ public class script_PauseMenu : MonoBehaviour
 	{
 		if (Input.GetKeyDown(KeyCode.Escape))
 		{
-			lvl_Check gs;
-			gs = (lvl_Check) GameObject.Find("GameObject").GetComponent(typeof(lvl_Check));
+			lvl_Check gs = (lvl_Check) GameObject.Find("GameObject").GetComponent(typeof(lvl_Check));
 			// Escape closes the box only while lvl_Check reports paused; the box is found by its
 			// clone name "PauseBox(Clone)".
 			if (gs.isPaused)
 			{
-				script_DestroyPause sdp;
-
-				sdp = (script_DestroyPause) GameObject.Find("PauseBox(Clone)").GetComponent(typeof(script_DestroyPause));
+				script_DestroyPause sdp = (script_DestroyPause) GameObject.Find("PauseBox(Clone)").GetComponent(typeof(script_DestroyPause));
 				Time.timeScale = 1;
 				sdp.DestroyMe();
 				gs.isPaused = false;
@@ -40,11 +37,8 @@ public class script_PauseMenu : MonoBehaviour
 		if (gameObject.name == "LevelList")
 		{
 			Time.timeScale = 1;
-			lvl_Check gs;
-			gs = (lvl_Check) GameObject.Find("GameObject").GetComponent(typeof(lvl_Check));
-			gs.isPaused = false;
-			lvl_Check lc;
-			lc = (lvl_Check) GameObject.Find("GameObject").GetComponent(typeof(lvl_Check));
+			lvl_Check lc = (lvl_Check) GameObject.Find("GameObject").GetComponent(typeof(lvl_Check));
+			lc.isPaused = false;
 			// Writes back the score from level start, dropping points earned in this attempt.
 			PlayerPrefs.SetInt("TotalScore", lc.gameScore);
 			Application.LoadLevel(lc.Level);
@@ -53,11 +47,8 @@ public class script_PauseMenu : MonoBehaviour
 		if (gameObject.name == "Restart")
 		{
 			Time.timeScale = 1;
-			lvl_Check gs;
-			gs = (lvl_Check) GameObject.Find("GameObject").GetComponent(typeof(lvl_Check));
-			gs.isPaused = false;
-			lvl_Check lc;
-			lc = (lvl_Check) GameObject.Find("GameObject").GetComponent(typeof(lvl_Check));
+			lvl_Check lc = (lvl_Check) GameObject.Find("GameObject").GetComponent(typeof(lvl_Check));
+			lc.isPaused = false;
 			// Writes back the score from level start, so a restart begins from the same total.
 			PlayerPrefs.SetInt("TotalScore", lc.gameScore);
 			Application.LoadLevel(lc.Level);
@@ -65,11 +56,9 @@ public class script_PauseMenu : MonoBehaviour
 		if (gameObject.name == "Resume")
 		{
 			Time.timeScale = 1;
-			lvl_Check gs;
-			gs = (lvl_Check) GameObject.Find("GameObject").GetComponent(typeof(lvl_Check));
+			lvl_Check gs = (lvl_Check) GameObject.Find("GameObject").GetComponent(typeof(lvl_Check));
 			gs.isPaused = false;
-			script_DestroyPause sdp;
-			sdp = (script_DestroyPause) GameObject.Find("PauseBox(Clone)").GetComponent(typeof(script_DestroyPause));
+			script_DestroyPause sdp = (script_DestroyPause) GameObject.Find("PauseBox(Clone)").GetComponent(typeof(script_DestroyPause));
 			sdp.DestroyMe();
 		}
 	}

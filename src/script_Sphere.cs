@@ -78,9 +78,8 @@ public class script_Sphere : MonoBehaviour {
  		lvl_Check incScore = (lvl_Check)GameObject.Find("GameObject").GetComponent(typeof(lvl_Check));
 		incScore.AddToScore(5);
 		
-		lvl_Check GetTouch = (lvl_Check)GameObject.Find("GameObject").GetComponent(typeof(lvl_Check));
-		if ( GetTouch.touchesAllowed > 0 ) {
-			GetTouch.SubtractTouch();
+		if ( incScore.touchesAllowed > 0 ) {
+			incScore.SubtractTouch();
 			killSphere = true;
 		}
 		
