@@ -68,17 +68,17 @@ public class DotPosition : MonoBehaviour
 
 	public virtual void FindLetter()
 	{
-		int GetLetterGroup = UnityEngine.Random.Range(0, Sphere2.Length);
-		LetterChoice(GetLetterGroup);
+		int letterGroup = UnityEngine.Random.Range(0, Sphere2.Length);
+		LetterChoice(letterGroup);
 	}
 
 	/// <summary>
 	/// Only indices 0 to 4 draw from LetterGroup1's budget; once that budget is zero, it picks
 	/// again.
 	/// </summary>
-	public virtual void LetterChoice(int GetLetterGroup)
+	public virtual void LetterChoice(int letterGroup)
 	{
-		if (GetLetterGroup <= 4)
+		if (letterGroup <= 4)
 		{
 			if (LetterGroup1 <= 0)
 			{

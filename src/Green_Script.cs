@@ -143,8 +143,8 @@ public class Green_Script : MonoBehaviour
 		// Only objects tagged "Bullet" count; a hit scores 10 and leaves the burst to Update.
 		if (other.gameObject.tag == "Bullet")
 		{
-			lvl_Check pc = (lvl_Check) GameObject.Find("GameObject").GetComponent(typeof(lvl_Check));
-			pc.AddToScore(10);
+			lvl_Check lc = (lvl_Check) GameObject.Find("GameObject").GetComponent(typeof(lvl_Check));
+			lc.AddToScore(10);
 			Instantiate(sound_Click, transform.position, transform.rotation);
 			greenDead = true;
 		}

@@ -18,15 +18,15 @@ public class script_PauseMenu : MonoBehaviour
 	{
 		if (Input.GetKeyDown(KeyCode.Escape))
 		{
-			lvl_Check gs = (lvl_Check) GameObject.Find("GameObject").GetComponent(typeof(lvl_Check));
+			lvl_Check lc = (lvl_Check) GameObject.Find("GameObject").GetComponent(typeof(lvl_Check));
 			// Escape closes the box only while lvl_Check reports paused; the box is found by its
 			// clone name "PauseBox(Clone)".
-			if (gs.isPaused)
+			if (lc.isPaused)
 			{
 				script_DestroyPause sdp = (script_DestroyPause) GameObject.Find("PauseBox(Clone)").GetComponent(typeof(script_DestroyPause));
 				Time.timeScale = 1;
 				sdp.DestroyMe();
-				gs.isPaused = false;
+				lc.isPaused = false;
 			}
 		}
 	}
@@ -56,8 +56,8 @@ public class script_PauseMenu : MonoBehaviour
 		if (gameObject.name == "Resume")
 		{
 			Time.timeScale = 1;
-			lvl_Check gs = (lvl_Check) GameObject.Find("GameObject").GetComponent(typeof(lvl_Check));
-			gs.isPaused = false;
+			lvl_Check lc = (lvl_Check) GameObject.Find("GameObject").GetComponent(typeof(lvl_Check));
+			lc.isPaused = false;
 			script_DestroyPause sdp = (script_DestroyPause) GameObject.Find("PauseBox(Clone)").GetComponent(typeof(script_DestroyPause));
 			sdp.DestroyMe();
 		}

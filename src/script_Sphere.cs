@@ -75,11 +75,11 @@ public class script_Sphere : MonoBehaviour {
 		}
  		// Every unpaused tap earns 5 points, even when no touches are left. The pop and the swap
  		// happen only while touches remain.
- 		lvl_Check incScore = (lvl_Check)GameObject.Find("GameObject").GetComponent(typeof(lvl_Check));
-		incScore.AddToScore(5);
+ 		lvl_Check lc = (lvl_Check)GameObject.Find("GameObject").GetComponent(typeof(lvl_Check));
+		lc.AddToScore(5);
 		
-		if ( incScore.touchesAllowed > 0 ) {
-			incScore.SubtractTouch();
+		if ( lc.touchesAllowed > 0 ) {
+			lc.SubtractTouch();
 			killSphere = true;
 		}
 		
@@ -89,8 +89,8 @@ public class script_Sphere : MonoBehaviour {
 	/// Every collision kills the sphere and adds 5 points, whatever the other object's tag.
 	/// </summary>
 	public virtual void OnCollisionEnter2D (Collision2D other) {
-		lvl_Check incScore = (lvl_Check)GameObject.Find("GameObject").GetComponent(typeof(lvl_Check));
-		incScore.AddToScore(5);
+		lvl_Check lc = (lvl_Check)GameObject.Find("GameObject").GetComponent(typeof(lvl_Check));
+		lc.AddToScore(5);
 		
 		killSphere = true;
 		if (other.gameObject.tag == "Bullet") {

@@ -16,18 +16,18 @@ public class script_txtScore : MonoBehaviour {
 	public virtual void Update () {
 		// Needs a scene object named "GameObject" that carries lvl_Check, and looks it up again
 		// every frame.
-		lvl_Check getScore = (lvl_Check)GameObject.Find("GameObject").GetComponent(typeof(lvl_Check));
+		lvl_Check lc = (lvl_Check)GameObject.Find("GameObject").GetComponent(typeof(lvl_Check));
 		TextMesh txtScore = (TextMesh)gameObject.GetComponent(typeof(TextMesh));
-		txtScore.text = "Score: " + getScore.totalScore;
+		txtScore.text = "Score: " + lc.totalScore;
 	}
 	
 	/// <summary>
 	/// newScore is ignored. The text always comes from lvl_Check.
 	/// </summary>
 	public virtual void UpdateScore (int newScore) {
-		lvl_Check getScore = (lvl_Check)GameObject.Find("GameObject").GetComponent(typeof(lvl_Check));
+		lvl_Check lc = (lvl_Check)GameObject.Find("GameObject").GetComponent(typeof(lvl_Check));
 		TextMesh txtScore = (TextMesh)gameObject.GetComponent(typeof(TextMesh));
-		txtScore.text = "Score: " + getScore.totalScore;
+		txtScore.text = "Score: " + lc.totalScore;
 	}
 	
 	public virtual void Main () {

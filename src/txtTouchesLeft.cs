@@ -10,9 +10,9 @@ public class txtTouchesLeft : MonoBehaviour {
 	public virtual void Update () {
 		// Reads touchesAllowed every frame, so the text follows each SubtractTouch call with no
 		// event needed.
-		lvl_Check getScore = (lvl_Check)GameObject.Find("GameObject").GetComponent(typeof(lvl_Check));
-		TextMesh txtScore = (TextMesh)gameObject.GetComponent(typeof(TextMesh));
-		txtScore.text = "Touches Left : " + getScore.touchesAllowed;
+		lvl_Check lc = (lvl_Check)GameObject.Find("GameObject").GetComponent(typeof(lvl_Check));
+		TextMesh txtTouches = (TextMesh)gameObject.GetComponent(typeof(TextMesh));
+		txtTouches.text = "Touches Left : " + lc.touchesAllowed;
 	}
 
 	public virtual void Main () {
