@@ -60,7 +60,7 @@ public class lvl_Check : MonoBehaviour
 			{
 				LevelWinner();
 			}
-			else if (sphereAmount.Length >= 0)
+			else
 			{
 				if (bulletAmount.Length <= 0)
 				{
